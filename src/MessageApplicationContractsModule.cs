@@ -3,7 +3,6 @@ using Volo.Abp.Application;
 using Volo.Abp.Authorization;
 using Volo.Abp.Modularity;
 using Volo.Abp.Localization;
-using Volo.Abp.VirtualFileSystem;
 
 namespace IxvoLio.Abp.Message;
 

@@ -53,10 +53,13 @@ public class MessagePermissionDefinitionProvider : PermissionDefinitionProvider
             multiTenancySide: MultiTenancySides.Both);
 
 
-        // Recall is the only child under Dispatch here.
         var dispatch = group.AddPermission(
             MessagePermissions.Dispatch.Default,
             L("Permission:Message:Dispatch"),
+            multiTenancySide: MultiTenancySides.Both);
+        dispatch.AddChild(
+            MessagePermissions.Dispatch.Sending,
+            L("Permission:Message:Dispatch:Sending"),
             multiTenancySide: MultiTenancySides.Both);
         dispatch.AddChild(
             MessagePermissions.Dispatch.Recall,

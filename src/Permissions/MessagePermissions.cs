@@ -30,9 +30,6 @@ public static class MessagePermissions
     {
         public const string Default = GroupName + ".Dispatch";
 
-        /// <summary>
-        /// Sending is declared here but not registered in the provider above.
-        /// </summary>
         public const string Sending = Default + ".Sending";
         public const string Recall = Default + ".Recall";
     }

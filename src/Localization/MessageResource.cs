@@ -1,0 +1,5 @@
+namespace IxvoLio.Abp.Message.Localization;
+
+public class MessageResource
+{
+}

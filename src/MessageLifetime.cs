@@ -1,0 +1,6 @@
+namespace IxvoLio.Abp.Message;
+
+public enum MessageLifetime
+{
+    Permanent
+}

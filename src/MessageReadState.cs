@@ -1,0 +1,7 @@
+namespace IxvoLio.Abp.Message;
+
+public enum MessageReadState
+{
+    UnRead,
+    Read
+}

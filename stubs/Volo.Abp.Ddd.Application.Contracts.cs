@@ -1,0 +1,63 @@
+// Stands in for Volo.Abp.Ddd.Application.Contracts, which NuGet does not serve here.
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Volo.Abp.Application.Dtos;
+using Volo.Abp.Data;
+using Volo.Abp.Modularity;
+
+namespace Volo.Abp.Application
+{
+    public class AbpDddApplicationContractsModule : AbpModule
+    {
+    }
+}
+
+namespace Volo.Abp.Application.Dtos
+{
+    public class FullAuditedEntityDto<TKey>
+    {
+        public TKey Id { get; set; } = default!;
+        public DateTime CreationTime { get; set; }
+    }
+
+    public class ExtensibleFullAuditedEntityDto<TKey> : FullAuditedEntityDto<TKey>, IHasExtraProperties
+    {
+        public ExtraPropertyDictionary ExtraProperties { get; set; } = new();
+    }
+
+    public class PagedAndSortedResultRequestDto
+    {
+        public int SkipCount { get; set; }
+        public int MaxResultCount { get; set; } = 10;
+        public string? Sorting { get; set; }
+    }
+
+    public class PagedResultDto<T>
+    {
+        public PagedResultDto(long totalCount, IReadOnlyList<T> items)
+        {
+            TotalCount = totalCount;
+            Items = items;
+        }
+
+        public long TotalCount { get; set; }
+        public IReadOnlyList<T> Items { get; set; }
+    }
+}
+
+namespace Volo.Abp.Application.Services
+{
+    public interface IApplicationService : IRemoteService
+    {
+    }
+
+    public interface ICrudAppService<TEntityDto, in TKey, in TGetListInput, in TCreateUpdateInput> : IApplicationService
+    {
+        Task<TEntityDto> GetAsync(TKey id);
+        Task<PagedResultDto<TEntityDto>> GetListAsync(TGetListInput input);
+        Task<TEntityDto> CreateAsync(TCreateUpdateInput input);
+        Task<TEntityDto> UpdateAsync(TKey id, TCreateUpdateInput input);
+        Task DeleteAsync(TKey id);
+    }
+}

@@ -1,0 +1,13 @@
+// Stands in for Volo.Abp.ObjectExtending (namespace Volo.Abp.Data), which NuGet does not serve here.
+using System.Collections.Generic;
+
+namespace Volo.Abp.Data;
+
+public class ExtraPropertyDictionary : Dictionary<string, object?>
+{
+}
+
+public interface IHasExtraProperties
+{
+    ExtraPropertyDictionary ExtraProperties { get; }
+}

@@ -1,15 +1,22 @@
-// Stands in for Volo.Abp.Ddd.Application.Contracts, which NuGet does not serve here.
+// Stands in for Volo.Abp.Ddd.Application.Contracts, which NuGet does not serve here. Its module also
+// registers the in-memory repository of Volo.Abp.Ddd.Domain.cs.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Data;
+using Volo.Abp.Domain.Repositories;
 using Volo.Abp.Modularity;
 
 namespace Volo.Abp.Application
 {
     public class AbpDddApplicationContractsModule : AbpModule
     {
+        public override void ConfigureServices(ServiceConfigurationContext context)
+        {
+            context.Services.AddSingleton(typeof(IRepository<,>), typeof(InMemoryRepository<,>));
+        }
     }
 }
 

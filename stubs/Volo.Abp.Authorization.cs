@@ -1,5 +1,4 @@
-// Stands in for Volo.Abp.Authorization (and its MultiTenancySides), which NuGet does not serve here:
-// the permission definitions only, with no permission checks.
+// Stand-in for Volo.Abp.Authorization and MultiTenancySides: permission definitions, no checks.
 using System;
 using System.Collections.Generic;
 using Volo.Abp.DependencyInjection;
@@ -31,9 +30,6 @@ namespace Volo.Abp.Authorization.Permissions
         PermissionDefinition AddGroup(string name, LocalizableString displayName);
     }
 
-    /// <summary>
-    /// Serves both as a permission group and as a permission.
-    /// </summary>
     public class PermissionDefinition(string name, LocalizableString displayName, MultiTenancySides multiTenancySide)
     {
         public string Name { get; } = name;

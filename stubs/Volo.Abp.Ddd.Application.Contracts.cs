@@ -1,5 +1,4 @@
-// Stands in for Volo.Abp.Ddd.Application.Contracts, which NuGet does not serve here. Its module also
-// registers the in-memory repository of Volo.Abp.Ddd.Domain.cs.
+// Stand-in for Volo.Abp.Ddd.Application.Contracts; its module registers the in-memory repository.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -40,16 +39,10 @@ namespace Volo.Abp.Application.Dtos
         public string? Sorting { get; set; }
     }
 
-    public class PagedResultDto<T>
+    public class PagedResultDto<T>(long totalCount, IReadOnlyList<T> items)
     {
-        public PagedResultDto(long totalCount, IReadOnlyList<T> items)
-        {
-            TotalCount = totalCount;
-            Items = items;
-        }
-
-        public long TotalCount { get; set; }
-        public IReadOnlyList<T> Items { get; set; }
+        public long TotalCount { get; set; } = totalCount;
+        public IReadOnlyList<T> Items { get; set; } = items;
     }
 }
 
@@ -59,7 +52,7 @@ namespace Volo.Abp.Application.Services
     {
     }
 
-    public interface ICrudAppService<TEntityDto, in TKey, in TGetListInput, in TCreateUpdateInput> : IApplicationService
+    public interface ICrudAppService<TEntityDto, TKey, TGetListInput, TCreateUpdateInput> : IApplicationService
     {
         Task<TEntityDto> GetAsync(TKey id);
         Task<PagedResultDto<TEntityDto>> GetListAsync(TGetListInput input);

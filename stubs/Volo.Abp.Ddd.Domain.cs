@@ -1,5 +1,5 @@
-// Stands in for Volo.Abp.Ddd.Domain, which NuGet does not serve here: an in-memory repository over the
-// DTO types in place of a database. As under a unit of work, a change to an entity that was read is kept.
+// Stand-in for Volo.Abp.Ddd.Domain: an in-memory repository in place of a database. As under a unit of
+// work, a change to an entity that was read is kept.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

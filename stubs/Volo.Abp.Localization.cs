@@ -1,5 +1,4 @@
-// Stands in for Volo.Abp.Localization, which NuGet does not serve here: English texts only, read from
-// the JSON file embedded beside the resource type (MessageResource: Localization/Message/en.json).
+// Stand-in for Volo.Abp.Localization: English texts from the JSON embedded beside the resource type.
 using System;
 using System.Text.Json;
 

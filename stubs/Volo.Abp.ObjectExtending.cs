@@ -1,4 +1,4 @@
-// Stands in for Volo.Abp.ObjectExtending (namespace Volo.Abp.Data), which NuGet does not serve here.
+// Stand-in for Volo.Abp.ObjectExtending (namespace Volo.Abp.Data).
 using System.Collections.Generic;
 
 namespace Volo.Abp.Data;

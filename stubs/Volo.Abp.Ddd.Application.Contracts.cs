@@ -41,8 +41,8 @@ namespace Volo.Abp.Application.Dtos
 
     public class PagedResultDto<T>(long totalCount, IReadOnlyList<T> items)
     {
-        public long TotalCount { get; set; } = totalCount;
-        public IReadOnlyList<T> Items { get; set; } = items;
+        public long TotalCount { get; } = totalCount;
+        public IReadOnlyList<T> Items { get; } = items;
     }
 }
 

@@ -28,13 +28,13 @@ public class MessageModuleTests : IDisposable
     [Fact]
     public void Module_defines_every_permission_with_a_localized_name()
     {
-        var manager = GetRequiredService<PermissionDefinitionManager>();
-        var group = Assert.Single(manager.GetGroups());
+        var group = Assert.Single(GetRequiredService<PermissionDefinitionManager>().GetGroups());
         var permissions = group.Children.SelectMany(p => p.Children.Prepend(p)).ToList();
-        Assert.Equal("Message", group.Name);
         Assert.Equal(
             MessagePermissions.GetAll().Where(n => n != MessagePermissions.GroupName).Order(),
             permissions.Select(p => p.Name).Order());
+        Assert.All(permissions.Prepend(group), p => Assert.All(
+            p.Children, c => Assert.Equal(p.Name, c.Name[..c.Name.LastIndexOf('.')])));
         Assert.Equal("Messages", group.DisplayName.Localize());
         Assert.All(permissions, p => Assert.NotEqual(p.DisplayName.Name, p.DisplayName.Localize()));
     }

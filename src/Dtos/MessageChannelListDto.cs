@@ -3,9 +3,9 @@ using Volo.Abp.Application.Dtos;
 namespace IxvoLio.Abp.Message.Dtos;
 
 /// <summary>
-/// Filter is declared non-nullable but has no default value.
+/// Filter is optional; without it all channels are listed.
 /// </summary>
 public class MessageChannelListDto : PagedAndSortedResultRequestDto
 {
-    public string Filter { get; set; }
+    public string? Filter { get; set; }
 }

@@ -37,10 +37,8 @@ namespace Volo.Abp.Authorization.Permissions
         public MultiTenancySides MultiTenancySide { get; } = multiTenancySide;
         public List<PermissionDefinition> Children { get; } = [];
 
-        public PermissionDefinition AddPermission(string name, LocalizableString displayName, MultiTenancySides multiTenancySide)
-        {
-            return AddChild(name, displayName, multiTenancySide);
-        }
+        public PermissionDefinition AddPermission(string name, LocalizableString displayName, MultiTenancySides multiTenancySide) =>
+            AddChild(name, displayName, multiTenancySide);
 
         public PermissionDefinition AddChild(string name, LocalizableString displayName, MultiTenancySides multiTenancySide)
         {

@@ -109,5 +109,7 @@ public class MessageModuleTests : IDisposable
         Assert.Equal(1, await inbox.GetUnReadCountAsync(null, ""));
         Assert.Equal(1, await inbox.DeleteAllReadAsync());
         Assert.Equal("Other", Assert.Single((await inbox.GetListAsync(new())).Items).MessageInfo!.Title);
+        await inbox.DeleteAsync(list.Items[0].Id);
+        Assert.Empty((await inbox.GetListAsync(new())).Items);
     }
 }

@@ -13,9 +13,7 @@ public class MessagePermissionDefinitionProvider : PermissionDefinitionProvider
 {
     public override void Define(IPermissionDefinitionContext context)
     {
-        // The group name must stay equal to MessagePermissions.GroupName, which prefixes every
-        // permission name.
-        var group = context.AddGroup("Message", L("Permission:Message"));
+        var group = context.AddGroup(MessagePermissions.GroupName, L("Permission:Message"));
         // Every permission is open to both host and tenants. Narrowing the side hides it from one
         // of them.
         var channel = group.AddPermission(
